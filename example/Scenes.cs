@@ -187,6 +187,7 @@ public static class Scenes
 		bu.dropItemsPr = 100;
 		bu.dropItemsId = weaponItems;
 		bu.dropN = 5;
+		bu.deathTime = 1;
 		Hitbox(boss, 1);
 		boss.GetComponent<EmenyMoveDown>().speedAv = -0.5f;
 		boss.GetComponent<BoundaryDestory>().isBoundary = false;
@@ -317,9 +318,8 @@ public static class Scenes
 		}
 		Add<GuangSu>(ship, g => g.tuoWei = trails);
 		Add<SkillController>(ship, s => { s.skillsObj = weapons; s.isGobleRate = true; });
-		float[] xs = { -0.15f, 0.15f, -0.35f, 0.35f, -0.55f, 0.55f };
 		GameObject[] points = new GameObject[6];
-		for (int n = 0; n < 6; n++) points[n] = FirePoint("firePoint" + (n + 1), ship, xs[n], bullet, muzzle, true);
+		for (int n = 0; n < 6; n++) points[n] = FirePoint("firePoint" + (n + 1), ship, Spread(n), bullet, muzzle, true);
 		Add<Eq1LvController>(ship, e => e.gameObjFires = points);
 		Add<Eq1LvController2>(ship);
 		GameObject sideGun = Obj("sideGun", ship);
@@ -382,7 +382,7 @@ public static class Scenes
 			GameObject fire = Body("fire", m);
 			fire.SetActive(false);
 			bool right = side == 1;
-			Add<MoveAndTrack>(m, t => { t.isLevel = true; t.isFang = right; t.isRotate = true; t.rotateObj = fire; t.isTimeLimit = true; t.timeLimit = 2; });
+			Add<MoveAndTrack>(m, t => { t.isLevel = true; t.isFang = right; t.isRotate = true; t.rotateObj = fire; t.isTimeLimit = true; t.timeLimit = 2; t.Offset = 3; });
 			Add<Penzhuang_Chaoxiangfuzhu>(m, p => p.keeptime = 2);
 		}
 
@@ -417,16 +417,19 @@ public static class Scenes
 
 		w[10] = Timed("tenGuns", 2);
 		GameObject[] ten = new GameObject[10];
-		for (int n = 0; n < 10; n++) ten[n] = FirePoint("gun" + (n + 1), w[10], (n - 4.5f) * 0.25f, bullet, muzzle, false);
+		for (int n = 0; n < 10; n++) ten[n] = FirePoint("gun" + (n + 1), w[10], Spread(n), bullet, muzzle, false);
 		Add<Eq1LvControllerOfC16>(w[10], e => e.gameObjFires = ten);
 
 		w[11] = Timed("fourGuns", 2);
 		GameObject[] four = new GameObject[4];
-		for (int n = 0; n < 4; n++) four[n] = FirePoint("gun" + (n + 1), w[11], (n - 1.5f) * 0.4f, bullet, muzzle, false);
+		for (int n = 0; n < 4; n++) four[n] = FirePoint("gun" + (n + 1), w[11], Spread(n), bullet, muzzle, false);
 		Add<Eq1LvControllerOfC17>(w[11], e => e.gameObjFires = four);
 		Add<rounfuzhu>(Body("satellite", w[11]), r => r.rotateFuzhu = aim);
 		return w;
 	}
+
+	// Fire points in pairs outward from the middle: -0.15, 0.15, -0.4, 0.4, ...
+	static float Spread(int n) { return (n % 2 == 0 ? -1 : 1) * (0.15f + n / 2 * 0.25f); }
 
 	static GameObject FirePoint(string name, GameObject parent, float x, GameObject bullet, GameObject muzzle, bool byShip) {
 		GameObject go = Obj(name, parent);
