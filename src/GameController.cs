@@ -619,21 +619,21 @@ public class GameController : MonoBehaviour {
 		SoundButton ();
 		// Toggle interactable, not buyButton, guards each purchase, so every branch whose toggle
 		// is on and interactable runs.
-		if(toggles[0].isOn && toggles[0].interactable){
+		if(toggles[0].isOn && toggles[0].interactable && CanPay(80)){
 			G_V_C.isCitie = true;
 			Debug.Log ("购买磁铁成功");
 			BuySuccessUI (80);
 			BuyButton (!G_V_C.isCitie, 80);
 			itemImage[0].color = new Color(1f, 1f, 1f, 0.75f);
 		}
-		if(toggles[1].isOn && toggles[1].interactable){
+		if(toggles[1].isOn && toggles[1].interactable && CanPay(100)){
 			G_V_C.isRateUp = true;
 			Debug.Log ("购买提攻速成功");
 			BuySuccessUI (100);
 			BuyButton (!G_V_C.isRateUp, 100);
 			itemImage[1].color = new Color(1f, 1f, 1f, 0.75f);
 		}
-		if(toggles[2].isOn && toggles[2].interactable){
+		if(toggles[2].isOn && toggles[2].interactable && CanPay(120)){
 			G_V_C.isMoveUp = true;
 			// The skill speed item is applied on the live player right away. The other items only
 			// set flags that are read elsewhere.
@@ -643,19 +643,19 @@ public class GameController : MonoBehaviour {
 			BuyButton (!G_V_C.isMoveUp, 120);
 
 		}
-		if(toggles[3].isOn && toggles[3].interactable){
+		if(toggles[3].isOn && toggles[3].interactable && CanPay(130)){
 			G_V_C.isRecoveryEngine = true;
 			Debug.Log ("购买恢复成功");
 			BuySuccessUI (130);
 			BuyButton (!G_V_C.isRecoveryEngine, 130);
 		}
-		if(toggles[4].isOn && toggles[4].interactable){
+		if(toggles[4].isOn && toggles[4].interactable && CanPay(150)){
 			G_V_C.isDoubleDrop = true;
 			Debug.Log ("购买双掉落成功");
 			BuySuccessUI (150);
 			BuyButton (!G_V_C.isDoubleDrop, 150);
 		}
-		if(toggles[5].isOn && toggles[5].interactable){
+		if(toggles[5].isOn && toggles[5].interactable && CanPay(200)){
 			G_V_C.isComboReward = true;
 			Debug.Log ("购买combo成功");
 			BuySuccessUI (200);
@@ -667,11 +667,22 @@ public class GameController : MonoBehaviour {
 
 		}
 	/// <summary>
-	/// Buying adds the price to both the run gems and the saved total. It does not subtract.
+	/// The gems collected in this run pay for an item; with fewer than its price the store says so
+	/// and nothing is bought.
+	/// </summary>
+	bool CanPay(int gemNum){
+		if(G_V_C.gemOneceV >= gemNum){
+			return true;
+		}
+		BuyFailUI();
+		return false;
+	}
+	/// <summary>
+	/// Buying takes the price off both the run gems and the saved total.
 	/// </summary>
 	void BuySuccessUI(int gemNum){
-		G_V_C.gemOneceV += gemNum;
-		G_V_C.gasV += gemNum;
+		G_V_C.gemOneceV -= gemNum;
+		G_V_C.gasV -= gemNum;
 		if(G_V_C.languageNum == 1){
 			collectGemText.text = "当前收集:  " + G_V_C.gemOneceV;
 		}else if(G_V_C.languageNum == 2){
@@ -907,15 +918,16 @@ public class GameController : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Time is resumed first so the 1.95 s wait can run.
+	/// The 1.95 s wait counts real time, because DeadPauseDelay stops scaled time 1.5 s after the
+	/// death; time is resumed just before End loads.
 	/// </summary>
 	IEnumerator EndMenu2(){												//读取结算界面
 		//计算游戏时间
 		/*========record data=========*/
 		G_V_C.gameTime = (int)timerSpend;
 		/*========record data=========*/
+		yield return new WaitForSecondsRealtime (1.95f);
 		Time.timeScale = 1;
-		yield return new WaitForSeconds (1.95f);
 		SceneManager.LoadScene ("End");
 	}
 

@@ -52,8 +52,8 @@ public class ItemGet : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Not called in the shown code; raises mpTotal once per threshold, in order, with mpTotalUp as
-    /// the step counter.
+    /// Called by the gem pickups with the run's gem count; raises mpTotal once per threshold, in
+    /// order, with mpTotalUp as the step counter.
     /// </summary>
     private void MpTotalUp(int n) {
         // The else-if chain grants at most one step per call, so a single large n (say 600 from
@@ -143,6 +143,7 @@ public class ItemGet : MonoBehaviour {
                 G_V_C.skillTime += 1;
                 G_V_C.gasV += 1;
                 G_V_C.gemOneceV += 1;
+                MpTotalUp(G_V_C.gemOneceV);
                 gamecontroller.GemSingleText(1);
                 GameObject qishui1 = (GameObject)Instantiate(gasUI, transform.position, Quaternion.identity);
 
@@ -156,6 +157,7 @@ public class ItemGet : MonoBehaviour {
                 G_V_C.skillTime += 5f;
                 G_V_C.gasV += 5;
                 G_V_C.gemOneceV += 5;
+                MpTotalUp(G_V_C.gemOneceV);
                 gamecontroller.GemSingleText(5);
                 GameObject qishui2 = (GameObject)Instantiate(gasUI, transform.position, Quaternion.identity);
 
@@ -168,6 +170,7 @@ public class ItemGet : MonoBehaviour {
                 G_V_C.skillTime += 20f;
                 G_V_C.gasV += 20;
                 G_V_C.gemOneceV += 20;
+                MpTotalUp(G_V_C.gemOneceV);
                 gamecontroller.GemSingleText(20);
                 GameObject qishui3 = (GameObject)Instantiate(gasUI, transform.position, Quaternion.identity);
                 Destroy(gameObject);
