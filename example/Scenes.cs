@@ -189,6 +189,7 @@ public static class Scenes
 		bu.dropN = 5;
 		bu.deathTime = 1;
 		Hitbox(boss, 1);
+		boss.GetComponent<EmenyMoveDown>().speed = 1;
 		boss.GetComponent<EmenyMoveDown>().speedAv = -0.5f;
 		boss.GetComponent<BoundaryDestory>().isBoundary = false;
 		for (int side = -1; side <= 1; side += 2) {
@@ -342,7 +343,9 @@ public static class Scenes
 		w[0] = Timed("laser", 1.5f);
 		GameObject beam = Bullet("beam", 2, 1, false);
 		beam.transform.parent = w[0].transform;
-		beam.GetComponent<CircleCollider2D>().radius = 0.01f;
+		Hitbox(beam, 0.01f);
+		beam.transform.localScale = new Vector3(1, 1000, 1);
+		beam.SetActive(false);
 		beam.GetComponent<CharacterBulletProperty>().isJiguangBaozha = true;
 		beam.GetComponent<CharacterBulletProperty>().baozhaObj = spark;
 		Add<JiGuangFire>(w[0], j => { j.gameObjActive = beam; j.donghuaObj = Body("glow", w[0]); });
@@ -356,6 +359,7 @@ public static class Scenes
 		w[2] = Engine.Prefab(Body("turret"));
 		Hitbox(w[2], 1);
 		GameObject barrel = Obj("barrel", w[2]);
+		barrel.transform.localEulerAngles = new Vector3(0, 0, 90);
 		Add<FireAuto>(barrel, f => { f.cBulletObj = bullet; f.delay = 0.3f; });
 		Add<rangeTesting>(w[2], r => { r.oriObj = aim; r.parentGameObj = barrel; r.trackTime = 5; });
 
@@ -365,8 +369,7 @@ public static class Scenes
 		Add<FireAuto>(sweep, f => { f.cBulletObj = bullet; f.delay = 0.2f; f.rate = 0.05f; f.num = 3; });
 
 		w[4] = Engine.Prefab(Obj("drones"));
-		GameObject leader = Bullet("leader", 10, 2, false);
-		leader.transform.parent = w[4].transform;
+		GameObject leader = Obj("leader", w[4]);
 		Add<MoveUp>(leader, m => { m.speed = 3; m.speedMin = 3; m.isTimeLimit = true; m.timeLimit = 3; });
 		GameObject drone = Bullet("drone", 5, 1, false);
 		drone.transform.parent = w[4].transform;
@@ -388,6 +391,7 @@ public static class Scenes
 
 		w[6] = Timed("xline", 2);
 		GameObject ray = Body("ray", w[6]);
+		ray.SetActive(false);
 		Add<XRaycastshoot>(ray, x => { x.direction = new Vector2(0, 1); x.baozhaObj = spark; });
 		Add<XlineController>(w[6], x => { x.xlineObj = ray; x.donghuaObj = Body("glow", w[6]); });
 
@@ -411,6 +415,7 @@ public static class Scenes
 		shine.transform.parent = w[9].transform;
 		shine.transform.localPosition = new Vector3(0, 10, 0);
 		shine.transform.localScale = new Vector3(1, 20, 1);
+		Hitbox(shine, 0.5f);
 		shine.GetComponent<CharacterBulletProperty>().isJiguangBaozha = true;
 		shine.SetActive(false);
 		Add<Skill10Jiguang>(w[9], s => { s.kaihuoGameObj = charge; s.fasheGameObj = shine; });

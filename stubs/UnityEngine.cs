@@ -38,7 +38,6 @@ namespace UnityEngine
 	{
 		public string tag = "Untagged";
 		internal bool active = true, prefab;
-		internal readonly int born = Engine.frame;
 		internal readonly List<Component> components = new List<Component>();
 		public Transform transform { get; private set; }
 

@@ -79,6 +79,7 @@ public class BattleTests
 		Play.Run(0.2f);
 		Play.Ship.SetActive(false);
 		Assert.Equal(3, Play.Count("Enemys"));
+		Assert.Equal(3, new System.Collections.Generic.HashSet<float>(Play.Tagged("Enemys").ConvertAll(e => e.transform.position.x)).Count);
 		Play.Run(3);
 		Assert.Equal(7, Play.Count("Enemys"));
 		Assert.True(Play.Until(() => Play.Exists("boss(Clone)"), 10));
@@ -169,7 +170,10 @@ public class BattleTests
 		Assert.Equal(1, G_V_C.boomV);
 		Assert.False(Play.Ship.GetComponent<CharacterStateProperty>().isGetHurt);
 		Assert.True(Play.Exists("bomb(Clone)"));
-		Play.Run(2.5f);
+		GameObject shot = Play.Spawn(Play.EnemyShot, new Vector3(1, -1, 0));
+		Play.Run(1);
+		Assert.False(shot);
+		Play.Run(1.5f);
 		Assert.False(Play.Exists("bomb(Clone)"));
 
 		G_V_C.boomV = 0;
