@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.Events;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
@@ -12,11 +13,11 @@ public static class Scenes
 	static readonly Sprite blank = new Sprite { name = "blank" };
 
 	public static void Register() {
-		Engine.AddScene("Main", Menu);
-		Engine.AddScene("Loading", () => Add<Loading>(Obj("loading")));
-		Engine.AddScene("EterFighter", Battle);
-		Engine.AddScene("End", End);
-		Engine.AddScene("EndAds", () => Add<EndAdsShow>(Obj("endAds")));
+		SceneManager.AddScene("Main", Menu);
+		SceneManager.AddScene("Loading", () => Add<Loading>(Obj("loading")));
+		SceneManager.AddScene("EterFighter", Battle);
+		SceneManager.AddScene("End", End);
+		SceneManager.AddScene("EndAds", () => Add<EndAdsShow>(Obj("endAds")));
 	}
 
 	static void Menu() {

@@ -44,9 +44,9 @@ namespace UnityEngine
 		public GameObject() : this("New Game Object") { }
 
 		// Passing typeof(RectTransform) gives a UI object, as in Unity.
-		public GameObject(string name, params Type[] components) {
+		public GameObject(string name, params Type[] types) {
 			this.name = name;
-			transform = Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform();
+			transform = Array.IndexOf(types, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform();
 			transform.gameObject = this;
 			Engine.objects.Add(this);
 		}
