@@ -83,7 +83,7 @@ public static class Scenes
 
 		// effects and pop-ups
 		GameObject explosion = Effect("explosion", 0.5f), spark = Effect("spark", 0.1f), muzzle = Effect("muzzle", 0.1f);
-		GameObject flame = Flame("flame", 0), warning = Effect("warning", 2);
+		GameObject flame = Flame("flame"), warning = Effect("warning", 2);
 		GameObject lostCn = PopUp("lostPowerCn"), lostEn = PopUp("lostPowerEn");
 		GameObject upCn = PopUp("powerUpCn"), upEn = PopUp("powerUpEn"), gemUp = PopUp("gemUp");
 		GameObject aim = Engine.Prefab(Obj("aimPoint"));
@@ -148,11 +148,10 @@ public static class Scenes
 			Add<BoundaryDestory>(go);
 			return go;
 		};
-		Func<GameObject, float, float, GameObject> gun = (parent, x, delay) => {
+		Action<GameObject, float, float> gun = (parent, x, delay) => {
 			GameObject go = Obj("gun", parent);
 			go.transform.localPosition = new Vector3(x, -0.3f, 0);
 			Add<DestroyCreat>(go, d => { d.limitTime = delay; d.creatGameObj = shot; });
-			return go;
 		};
 		GameObject small = enemy("fighter", 30, 10);
 		gun(small, 0, 2);
@@ -311,7 +310,7 @@ public static class Scenes
 			f.huifuObj = Body("recovery", ship);
 		});
 		Add<Characters>(ship, c => c.spriteCharacters = Sprites(21));
-		Add<BackFire>(ship, b => b.bF = Many(Flame("backFlame", 0), 21));
+		Add<BackFire>(ship, b => b.bF = Many(Flame("backFlame"), 21));
 		GameObject[] trails = new GameObject[5];
 		for (int n = 0; n < 5; n++) {
 			trails[n] = Body("trail" + (n + 1), ship);
@@ -484,9 +483,10 @@ public static class Scenes
 		return go;
 	}
 
-	static GameObject Flame(string name, float life) {
+	// A flame that burns on; a keepTime of 0 never ends.
+	static GameObject Flame(string name) {
 		GameObject go = Engine.Prefab(Body(name));
-		Add<FireDonghua>(go, f => { f.keepTime = life; f.spriteFire = Sprites(4); });
+		Add<FireDonghua>(go, f => f.spriteFire = Sprites(4));
 		return go;
 	}
 
