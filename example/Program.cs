@@ -50,10 +50,12 @@ public static class Program
 		case "click":
 			Button button = Find<Button>(w[1]);
 			if (button != null) button.Click();
+			Engine.Frame(Step);
 			break;
 		case "toggle":
 			Toggle toggle = Find<Toggle>(w[1]);
 			if (toggle != null) toggle.isOn = true;
+			Engine.Frame(Step);
 			break;
 		case "show":
 			Show();

@@ -23,7 +23,7 @@ public static class Scenes
 	static void Menu() {
 		GameObject logo = Body("logo");
 		logo.transform.localScale = Vector3.zero;
-		Add<AudioSource>(logo);
+		Add<AudioSource>(logo, a => a.clip = new AudioClip { name = "logoSound" });
 		Add<LogoDonghua>(logo);
 		Add<GoogleAdsShow>(Obj("ads"));
 		Add<FileController>(Obj("unitTable"));
@@ -222,6 +222,7 @@ public static class Scenes
 		gc.surMp = Label("energy", canvas);
 		gc.totalMp = Label("energyMax", canvas);
 		gc.wavesImage = Picture("waveBanner", canvas);
+		gc.wavesImage.transform.localScale = new Vector3(1, 0, 1);
 		gc.waveText = Label("wave", canvas);
 		gc.comboText = Label("combo", canvas);
 		gc.comboGemText = Label("comboGems", canvas);
@@ -343,6 +344,7 @@ public static class Scenes
 		w[0] = Timed("laser", 1.5f);
 		GameObject beam = Bullet("beam", 2, 1, false);
 		beam.transform.parent = w[0].transform;
+		beam.transform.localPosition = new Vector3(0, 10, 0);
 		Hitbox(beam, 0.01f);
 		beam.transform.localScale = new Vector3(1, 1000, 1);
 		beam.SetActive(false);

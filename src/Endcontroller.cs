@@ -315,6 +315,7 @@ public class EndController : MonoBehaviour {
 		Debug.Log ("游戏重启，需要重置全局数据");
 		// Resets round globals before Loading reloads the game scene.
 		G_V_C.CharacterHp = 1f;
+		G_V_C.surScore = 0;
 		G_V_C.waveCount = 1;
 		G_V_C.isShoot = false;
 		G_V_C.skillTime = 0;

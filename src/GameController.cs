@@ -667,11 +667,11 @@ public class GameController : MonoBehaviour {
 
 		}
 	/// <summary>
-	/// The gems collected in this run pay for an item; with fewer than its price the store says so
-	/// and nothing is bought.
+	/// An item's price is taken off both the run gems and the saved total, so it needs to be in
+	/// both; otherwise the store says so and nothing is bought.
 	/// </summary>
 	bool CanPay(int gemNum){
-		if(G_V_C.gemOneceV >= gemNum){
+		if(G_V_C.gemOneceV >= gemNum && G_V_C.gasV >= gemNum){
 			return true;
 		}
 		BuyFailUI();

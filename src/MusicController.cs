@@ -5,9 +5,9 @@ public class MusicController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// The sound setting is read once at start, so a later toggle doesn't affect this track.
+		// The clip is set always, so the options can start it later; it plays now only with sound on.
+		GetComponent<AudioSource> ().clip = bgm[0];
 		if (G_V_C.isSound) {
-			GetComponent<AudioSource> ().clip = bgm[0];
 			GetComponent<AudioSource> ().Play ();
 		}
 	}

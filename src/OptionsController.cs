@@ -24,7 +24,7 @@ public class OptionsController : MonoBehaviour {
         }
         else if (G_V_C.languageNum==2)
         {
-            optionsText.text = "设 置";
+            optionsText.text = "設 置";
         }
         else
         {

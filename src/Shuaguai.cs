@@ -48,11 +48,11 @@ public partial class Shuaguai : MonoBehaviour
     void Start()
     {
         gamecontroller = GameObject.FindWithTag("GameController").GetComponent<GameController>();
-        gamecontroller.WaveUIText(G_V_C.waveCount);
         jingTou = GameObject.FindGameObjectWithTag("MainCamera");
         WAVE(wa);
         // waveCount is one-based, so wa 0 is wave 1.
         G_V_C.waveCount = wa+1;
+        gamecontroller.WaveUIText(G_V_C.waveCount);
         Debug.Log("当前第" + G_V_C.waveCount + "波");
         nums = new List<int>() { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9};
 

@@ -52,7 +52,10 @@ namespace GoogleMobileAds.Api
 		public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
 		public void LoadAd(AdRequest request) { loaded = true; }
 		public bool IsLoaded() { return loaded; }
-		public void Show() { Console.Error.WriteLine("[ads] interstitial " + adUnitId); }
+		public void Show() {
+			loaded = false;
+			Console.Error.WriteLine("[ads] interstitial " + adUnitId);
+		}
 	}
 
 	public class BannerView

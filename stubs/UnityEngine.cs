@@ -272,7 +272,8 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool isPlaying { get; private set; }
 
-		public void Play() { isPlaying = true; }
+		// With no clip there is nothing to play.
+		public void Play() { isPlaying = clip != null; }
 		public void Pause() { isPlaying = false; }
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }

@@ -1,3 +1,5 @@
+using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -15,6 +17,7 @@ public class BattleTests
 		G_V_C.boomV = 0;
 		G_V_C.gemOneceV = 40;
 		G_V_C.equiment2Lv = 3;
+		G_V_C.waveCount = 2; // the last round's, as after Home
 		Play.Run(1.1f);
 		Assert.Equal("Player", Play.Ship.tag);
 		Assert.Equal(1, Play.Count("Player"));
@@ -27,6 +30,9 @@ public class BattleTests
 		Assert.Equal(wave, Play.Text("wave"));
 		Assert.False(Play.Find("continuePanel").activeSelf);
 		Assert.False(Play.Find("pausePanel").activeSelf);
+		Assert.Equal(0, Play.Find("waveBanner").transform.localScale.y);
+		Play.Run(1.5f);
+		Assert.Equal(1, Play.Find("waveBanner").transform.localScale.y);
 	}
 
 	[Theory]
@@ -146,6 +152,9 @@ public class BattleTests
 		Play.Battle(false);
 		G_V_C.equiment2Lv = 1;
 		G_V_C.skillTime = 20;
+		UnitStateProperty below = Play.Target(0, Play.Ship.transform.position.y - 1.2f);
+		Play.Frame();
+		float hp = below.hp;
 		Engine.Press(360, 640);
 		Play.Run(0.1f);
 		Assert.Equal(12, G_V_C.skillTime);
@@ -153,6 +162,7 @@ public class BattleTests
 		Engine.Release();
 		Play.Run(1);
 		Assert.Equal(12, G_V_C.skillTime);
+		Assert.Equal(hp, below.hp);
 		G_V_C.isRecoveryEngine = true;
 		Play.Run(2.5f);
 		Assert.InRange(G_V_C.skillTime, 16, 18);
@@ -278,6 +288,13 @@ public class BattleTests
 		Assert.Equal(199, G_V_C.gemOneceV);
 		Assert.Equal(400, G_V_C.gasV);
 		Assert.True(Play.Get<Button>("buy").interactable);
+
+		// Run gems enough, but a gem revive has taken the saved total below the price.
+		G_V_C.gemOneceV = 300;
+		G_V_C.gasV = 100;
+		Play.Click("buy");
+		Assert.False(G_V_C.isComboReward);
+		Assert.Equal(100, G_V_C.gasV);
 	}
 
 	[Fact]
@@ -299,6 +316,7 @@ public class BattleTests
 	public void RevivePricesGrowAndAfterTheLastDeathEndLoadsByItself() {
 		Play.Battle(false);
 		G_V_C.gasV = 1000;
+		StringWriter log = Play.Log();
 		Die("100");
 		Play.Click("reviveGem");
 		Play.Run(0.5f);
@@ -322,6 +340,7 @@ public class BattleTests
 		Play.Run(0.3f);
 		Assert.True(Play.Exists("endController"));
 		Assert.Equal(1, Time.timeScale);
+		Assert.Single(Regex.Matches(log.ToString(), "interstitial"));
 	}
 
 	static void Die(string price) {

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -5,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of the results, title, options and ad scenes.
+// One test a job of the results, title, options and ad scenes, and of the start program.
 public class ScreenTests
 {
 	[Fact]
@@ -53,6 +54,7 @@ public class ScreenTests
 		Play.Run(0.1f);
 		Assert.True(Play.Exists("gameController"));
 		Assert.Equal(1, G_V_C.equiment1Lv);
+		Assert.Equal(0, G_V_C.surScore);
 	}
 
 	[Theory]
@@ -93,11 +95,33 @@ public class ScreenTests
 
 		PlayerPrefs.SetInt("sounds", 1);
 		PlayerPrefs.SetFloat("caozuolingmingdu", 2);
+		G_V_C.languageNum = 2;
 		SceneManager.LoadScene("Main");
 		Play.Run(0.1f);
 		Assert.False(G_V_C.isSound);
 		Assert.Equal(2, G_V_C.caozuoLingmingdu);
-		Assert.Equal("OPTION", Play.Text("optionsText"));
+		Assert.Equal("設 置", Play.Text("optionsText"));
+		SceneManager.LoadScene("Main");
+		Play.Run(0.1f);
+		music = Play.Get<AudioSource>("music");
+		Assert.False(music.isPlaying);
+		Play.Click("sound");
+		Assert.True(music.isPlaying);
+	}
+
+	[Fact]
+	public void TheStartProgramRunsAFrameAfterEachTap() {
+		Play.Load("Main");
+		StringWriter output = new StringWriter();
+		TextWriter stdout = Console.Out;
+		Console.SetIn(new StringReader("scene Loading\nwait 3\nclick pause\nclick options\nclick sound\nshow\n"));
+		Console.SetOut(output);
+		try {
+			Program.Main();
+		} finally {
+			Console.SetOut(stdout);
+		}
+		Assert.Contains("optionsText: Sounds Off", output.ToString());
 	}
 
 	[Fact]
