@@ -98,7 +98,7 @@ public class CharacterSkillProperty : MonoBehaviour
             {
                 // Destroyed objects compare equal to null through Unity's overload, so they are
                 // pruned here.
-                if (damageZu[i] == null)
+                if ((damageZu[i] as GameObject) == null)
                 {
                     damageZu.Remove(damageZu[i]);
                 }
@@ -127,7 +127,7 @@ public class CharacterSkillProperty : MonoBehaviour
         {
             for (int i = 0; i < damageZu1.Count; i++)
             {
-                if (damageZu1[i] == null)
+                if ((damageZu1[i] as GameObject) == null)
                 {
                     damageZu1.Remove(damageZu1[i]);
                 }

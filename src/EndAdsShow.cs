@@ -34,7 +34,9 @@ public class EndAdsShow : MonoBehaviour {
 
 	IEnumerator Yanchi(){
 		yield return new WaitForSeconds (5f);
-		// This fallback runs even after the ad path has already started loading Main.
-		SceneManager.LoadSceneAsync ("Main");
+		// The fallback loads Main only if the ad path has not.
+		if (showonce == 1) {
+			SceneManager.LoadSceneAsync ("Main");
+		}
 	}
 }

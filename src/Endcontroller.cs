@@ -204,8 +204,8 @@ public class EndController : MonoBehaviour {
 		giftAddText.text = "+" +　addGem;
 		G_V_C.gasV += addGem;
 
-		// Hides the first background entry, which may differ from the randomly chosen one.
-		groundUI [0].SetActive (false);
+		// Hides the background chosen in Start.
+		groundUIGet.SetActive (false);
 		if (G_V_C.isSound) {
 			AudioSource.PlayClipAtPoint (soundjinpai, transform.position);
 		}
@@ -233,15 +233,21 @@ public class EndController : MonoBehaviour {
 		// of the best and at least 300 gems. Bronze needs 50% and at least 100.
 		if (G_V_C.gemOneceV >= G_V_C.data_singlegem && G_V_C.gemOneceV >= 500) {
 			jiangpai.sprite = jinpai;
-			AudioSource.PlayClipAtPoint (soundjinpai, transform.position);
+			if (G_V_C.isSound) {
+				AudioSource.PlayClipAtPoint (soundjinpai, transform.position);
+			}
 			jiangpai.rectTransform.DOScale (new Vector3 (3, 3, 3), 0.4f).From ();
 		} else if (G_V_C.gemOneceV >= G_V_C.data_singlegem*0.8f && G_V_C.gemOneceV >= 300) {
 			jiangpai.sprite = yinpai;
-			AudioSource.PlayClipAtPoint (soundjiesuo, transform.position);
+			if (G_V_C.isSound) {
+				AudioSource.PlayClipAtPoint (soundjiesuo, transform.position);
+			}
 			jiangpai.rectTransform.DOScale (new Vector3 (3, 3, 3), 0.4f).From ();
 		} else if (G_V_C.gemOneceV >= G_V_C.data_singlegem*0.5f && G_V_C.gemOneceV >= 100) {
 			jiangpai.sprite = tongpai;
-			AudioSource.PlayClipAtPoint (soundjiesuo, transform.position);
+			if (G_V_C.isSound) {
+				AudioSource.PlayClipAtPoint (soundjiesuo, transform.position);
+			}
 			jiangpai.rectTransform.DOScale (new Vector3 (3, 3, 3), 0.4f).From ();
 		}
 
@@ -249,7 +255,9 @@ public class EndController : MonoBehaviour {
 		if (G_V_C.gemOneceV >= 2000) {
 			yield return new WaitForSeconds (0.8f);
 			fenghuangAdd.sprite = fenghuang;
-			AudioSource.PlayClipAtPoint (soundjinpai, transform.position);
+			if (G_V_C.isSound) {
+				AudioSource.PlayClipAtPoint (soundjinpai, transform.position);
+			}
 			fenghuangAdd.rectTransform.DOScale (new Vector3 (3, 3, 3), 0.4f).From ();
 			// Counts are saved at once so they persist even if the scene is left straight away.
 			G_V_C.numFh++;
@@ -258,7 +266,9 @@ public class EndController : MonoBehaviour {
 		if (G_V_C.gemOneceV >= 3000) {
 			yield return new WaitForSeconds (1.2f);
 			zhanfuAdd.sprite = zhanfu;
-			AudioSource.PlayClipAtPoint (soundjinpai, transform.position);
+			if (G_V_C.isSound) {
+				AudioSource.PlayClipAtPoint (soundjinpai, transform.position);
+			}
 			zhanfuAdd.rectTransform.DOScale (new Vector3 (3, 3, 3), 0.4f).From ();
 			G_V_C.numZf++;
 			PlayerPrefs.SetInt ("numzf", G_V_C.numZf);

@@ -105,8 +105,8 @@ public class GameController : MonoBehaviour {
 			AdRequest request = new AdRequest.Builder().Build();
 			interstitial.LoadAd(request);
 
-		Instantiate (character, transform.position, Quaternion.identity);	//生成飞机
-		G_V_C.gameObjCharacter = character;									//读取飞机的实例用于控制飞机
+		GameObject ship = Instantiate (character, transform.position, Quaternion.identity);	//生成飞机
+		G_V_C.gameObjCharacter = ship;										//读取飞机的实例用于控制飞机
 		G_V_C.CharacterHp = 1;												//飞机HP
 		MpMax(G_V_C.characterId);                                           // 飞机技能条 MpMax技能条
 		  // The skill bar maximum is a fixed 10 plus the factor MpMax just set, so MpMax must run
@@ -406,8 +406,6 @@ public class GameController : MonoBehaviour {
 		if (G_V_C.gameObjCharacter) {
 				for(int i=0; i<gn;i++){
 					int g = i + 1;
-					// character is the prefab here, not the spawned copy. Start and Revive store
-					// the prefab in gameObjCharacter, so this reads the prefab's transform.
 					Instantiate (ComboGemObj, G_V_C.gameObjCharacter.transform.position, Quaternion.identity);
 					if(G_V_C.languageNum == 1){
 						comboGemText.text = "+" + g + " 水晶";
@@ -865,10 +863,10 @@ public class GameController : MonoBehaviour {
 
 	public void Revive(){						// 关闭结算界面，重新唤起
 		endGUI.SetActive (false);
-		Instantiate (character, transform.position, Quaternion.identity);	//生成飞机
+		GameObject ship = Instantiate (character, transform.position, Quaternion.identity);	//生成飞机
 		// The player's HP, the shooting flag and the global character are reset the same way Start
 		// does it. The bonus bomb is spawned at a fixed point below the centre.
-		G_V_C.gameObjCharacter = character;									//读取飞机的实例用于控制飞机
+		G_V_C.gameObjCharacter = ship;										//读取飞机的实例用于控制飞机
 		G_V_C.CharacterHp = 1;												//飞机HP
 		G_V_C.isShoot = false;												//射击开关
 		Instantiate (reviveAddBomb, new Vector3(0,-4,0), Quaternion.identity);

@@ -196,9 +196,8 @@ public class ItemGet : MonoBehaviour {
                 break;
             case ItemStyle.randomItem:
 
-                // Integer Random.Range excludes the upper bound, so suiji2 is 1 to 9 and the
-                // checks for 10, 11 and 12 never match.
-                int suiji2 = Random.Range(1, 10);
+                // Integer Random.Range excludes the upper bound, so suiji2 is 1 to 12.
+                int suiji2 = Random.Range(1, 13);
                 if (suiji2 == 1)
                 {
                     // These fixed rates ignore skillSpeed and equiment3Lv, unlike the item cases
@@ -255,7 +254,7 @@ public class ItemGet : MonoBehaviour {
                 }
                 G_V_C.skillTime += 10f;
                 // The drawn number also picks the weapon, so a random pickup is one of weapons 1
-                // to 9.
+                // to 12.
                 G_V_C.equiment2Lv = suiji2;
                 Destroy(gameObject);
                 break;

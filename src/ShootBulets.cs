@@ -187,12 +187,12 @@ public class ShootBulets : MonoBehaviour
 	public void setRate ()
 	{
 		if (isRateGoble) {
-			if (G_V_C.isRateUp && rate == gongSu) {
-				// Level 1 gives 0.3 × 1.3 = 0.39 s and level 5 gives 0.3 × 0.5 = 0.15 s. Rate-up
-				// multiplies by 0.75.
-				rate = 0.30f * (1f / G_V_C.equiment1Lv + 0.3f) * 0.75f;
+			if (G_V_C.isRateUp) {
+				// Level 1 gives 0.3 × 1.3 = 0.39 s and level 5 gives 0.3 × 0.5 = 0.15 s; level 0 fires
+				// as level 1. Rate-up multiplies by 0.75.
+				rate = 0.30f * (1f / Mathf.Max (G_V_C.equiment1Lv, 1) + 0.3f) * 0.75f;
 			} else {
-				rate = 0.30f * (1f / G_V_C.equiment1Lv + 0.3f);
+				rate = 0.30f * (1f / Mathf.Max (G_V_C.equiment1Lv, 1) + 0.3f);
 			}
 		}
 	}

@@ -62,10 +62,9 @@ public partial class Shuaguai : MonoBehaviour
 
     void Update()
     {
-        // Time.time counts from app start, so the 4-second delay only holds in the first scene
-        // loaded. A destroyed boss compares equal to null in Unity, so spawning resumes once it
-        // dies.
-        if (Time.time > 4 && Time.time > shuaNext && bossObj == null )
+        // The first 4 seconds of each level spawn nothing. A destroyed boss compares equal to null
+        // in Unity, so spawning resumes once it dies.
+        if (Time.timeSinceLevelLoad > 4 && Time.time > shuaNext && bossObj == null )
         {
             // The next spawn is timed from now: with shuaRate 8, a spawn at 5.0 s allows the next
             // at 13.0 s.

@@ -45,7 +45,6 @@ public class SkillController : MonoBehaviour
 			if (timer <= 0f) {
 				InstSkill ();
 				SetRate ();
-				timer = skillRate;		
 			}				
 		}
 
@@ -140,8 +139,8 @@ public class SkillController : MonoBehaviour
 
 	public void SetRate ()
 	{
-		// Divides the current interval: skillSpeed 1 and equiment3Lv 5 turn 2 s into 2 / 1.4 ≈
-		// 1.43 s.
-		skillRate = skillRate / (G_V_C.skillSpeed + G_V_C.equiment3Lv * 0.08f);
+		// The next cast waits the interval divided by the speed: skillSpeed 1 and equiment3Lv 5 turn
+		// 2 s into 2 / 1.4 ≈ 1.43 s.
+		timer = skillRate / (G_V_C.skillSpeed + G_V_C.equiment3Lv * 0.08f);
 	}
 }

@@ -120,7 +120,7 @@ public class UnitStateProperty : MonoBehaviour
 			Instantiate (siwangBaozhaObj, transform.position, Quaternion.identity);
 			spreteRenderer.color = new Color (1f, 0f, 0f, 1f);
 			//生成金币
-			if (rollDropG <= dropGoldsPr && dropN != 0) {	
+			if (rollDropG < dropGoldsPr && dropN != 0) {	
 				for (int i = 0; i < dropN; i++) {
 					float random = Random.Range (0, 100);
 					// For each coin, a roll below dropGoldsPr20 gives a 20-coin and up to

@@ -11,7 +11,9 @@ public class zhuizong : MonoBehaviour {
 			Destroy (gameObject);
 		}
 		// A lerp factor of deltaTime eases toward the target and slows as it closes, so it never
-		// exactly arrives.
-		transform.position = Vector3.Lerp (transform.position, target.transform.position, Time.deltaTime*1f);
+		// exactly arrives. Once the target is gone it stays where it is.
+		if (target) {
+			transform.position = Vector3.Lerp (transform.position, target.transform.position, Time.deltaTime*1f);
+		}
 	}
 }

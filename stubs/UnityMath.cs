@@ -165,6 +165,7 @@ namespace UnityEngine
 		public static float Clamp(float value, float min, float max) {
 			return value < min ? min : value > max ? max : value;
 		}
+		public static int Max(int a, int b) { return a > b ? a : b; }
 	}
 
 	public static class Random

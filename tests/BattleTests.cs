@@ -84,6 +84,8 @@ public class BattleTests
 		Play.Load("EterFighter");
 		Play.Run(0.2f);
 		Play.Ship.SetActive(false);
+		Assert.Equal(0, Play.Count("Enemys"));
+		Play.Run(4);
 		Assert.Equal(3, Play.Count("Enemys"));
 		Assert.Equal(3, new System.Collections.Generic.HashSet<float>(Play.Tagged("Enemys").ConvertAll(e => e.transform.position.x)).Count);
 		Play.Run(3);
@@ -319,6 +321,7 @@ public class BattleTests
 		StringWriter log = Play.Log();
 		Die("100");
 		Play.Click("reviveGem");
+		Assert.Contains(Play.Ship, Engine.Objects);
 		Play.Run(0.5f);
 		Assert.Equal(900, G_V_C.gasV);
 		Assert.Equal("Player", Play.Ship.tag);

@@ -38,6 +38,17 @@ public class EffectTests
 	}
 
 	[Fact]
+	public void ADroneWithoutItsLeaderStaysWhereItIs() {
+		Play.Battle(false);
+		Play.Spawn(Play.Ship.GetComponent<SkillController>().skillsObj[4], new Vector3(0, -2, 0));
+		Transform drone = Play.Find("drone").transform;
+		drone.GetComponent<zhuizong>().target = null;
+		Vector3 at = drone.position;
+		Play.Run(0.5f);
+		Assert.Equal(at, drone.position);
+	}
+
+	[Fact]
 	public void TheShipCarriesItsFlamesTrailShieldMagnetAndBlinkingGlow() {
 		Play.Battle(false);
 		Transform ship = Play.Ship.transform;

@@ -19,8 +19,6 @@ public static class Play
 	static Play() {
 		foreach (FieldInfo f in typeof(G_V_C).GetFields()) start[f] = f.GetValue(null);
 		Scenes.Register();
-		// Past the spawner's first four seconds, so every test sees the same waves.
-		Run(4.1f);
 	}
 
 	// The globals as the game starts, no saved values, a fixed roll of the dice; then the scene.

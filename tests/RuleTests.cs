@@ -19,16 +19,19 @@ public class RuleTests
 	}
 
 	[Theory]
-	[InlineData(0, false, 0.12f)]
-	[InlineData(0, true, 0.09f)]
-	[InlineData(9, false, 0.72f)]
-	[InlineData(12, false, 0.23f)]
-	[InlineData(16, false, 0.39f)]
-	public void TheMainGunsRateFollowsTheShipAndTheRateUpItem(int id, bool rateUp, float rate) {
+	[InlineData(0, 1, false, 0.12f)]
+	[InlineData(0, 1, true, 0.09f)]
+	[InlineData(9, 1, false, 0.72f)]
+	[InlineData(12, 1, false, 0.23f)]
+	[InlineData(16, 1, false, 0.39f)]
+	[InlineData(16, 5, true, 0.1125f)]
+	[InlineData(16, 0, false, 0.39f)]
+	public void TheMainGunsRateFollowsTheShipAndTheRateUpItem(int id, int level, bool rateUp, float rate) {
 		Play.Load("EterFighter");
 		Play.Find("spawner").SetActive(false);
 		G_V_C.characterId = id;
 		Play.Run(0.1f);
+		G_V_C.equiment1Lv = level;
 		G_V_C.isRateUp = rateUp;
 		Play.Frame();
 		Assert.Equal(rate, Play.Get<ShootBulets>("firePoint1").rate, 4);
@@ -60,6 +63,18 @@ public class RuleTests
 		Assert.Equal(left, G_V_C.skillTime);
 		string name = Play.Ship.GetComponent<SkillController>().skillsObj[weapon - 1].name + "(Clone)";
 		Assert.Equal(left < energy, Play.Exists(name));
+	}
+
+	[Fact]
+	public void WithoutTheGlobalRateAWeaponKeepsItsOwnInterval() {
+		Play.Battle(false);
+		Play.Ship.GetComponent<SkillController>().isGobleRate = false;
+		G_V_C.skillSpeed = 2;
+		G_V_C.equiment2Lv = 5;
+		G_V_C.skillTime = 20;
+		Engine.Press(360, 640);
+		Play.Run(2.5f);
+		Assert.Equal(14, G_V_C.skillTime);
 	}
 
 	[Theory]
@@ -210,7 +225,7 @@ public class RuleTests
 		Play.Run(0.1f);
 		Play.Ship.SetActive(false);
 		for (int wave = 1; wave <= 4; wave++) {
-			Assert.True(Play.Until(() => Play.Exists("boss(Clone)"), 15));
+			Assert.True(Play.Until(() => Play.Exists("boss(Clone)"), 20));
 			Play.Find("boss(Clone)").GetComponent<UnitStateProperty>().hp = 0;
 			Assert.True(Play.Until(() => G_V_C.waveCount == wave + 1, 4));
 		}
