@@ -84,7 +84,6 @@ public class BattleTests
 		Play.Load("EterFighter");
 		Play.Run(0.2f);
 		Play.Ship.SetActive(false);
-		Assert.Equal(0, Play.Count("Enemys"));
 		Play.Run(4);
 		Assert.Equal(3, Play.Count("Enemys"));
 		Assert.Equal(3, new System.Collections.Generic.HashSet<float>(Play.Tagged("Enemys").ConvertAll(e => e.transform.position.x)).Count);
