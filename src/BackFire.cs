@@ -7,7 +7,7 @@ public class BackFire : MonoBehaviour {
     void Start () {
        // characterId must be a valid index into bF. It picks the effect prefab for the current
        // character.
-       GameObject go= Instantiate(bF[G_V_C.characterId], transform.position, transform.rotation) as GameObject;
+       GameObject go= Instantiate(bF[G_V_C.characterId], transform.position, transform.rotation);
         // The effect is parented here so it follows this object. The next lines reset its scale
         // and tilt it 90 degrees on x.
         go.transform.parent = transform;

@@ -40,7 +40,7 @@ public class FireAuto : MonoBehaviour {
 	IEnumerator ShootWave(){
 		for (int i = 0; i < num; i++) {
 			if (cBulletObj) {
-				GameObject a = (GameObject)Instantiate (cBulletObj, transform.position, Quaternion.Euler (transform.eulerAngles));
+				Instantiate (cBulletObj, transform.position, Quaternion.Euler (transform.eulerAngles));
 			}
 			yield return new WaitForSeconds (rate);
 		}
@@ -83,8 +83,7 @@ public class FireAuto : MonoBehaviour {
 			// The muzzle effect spawns only on the frame right after a reset, when the timer is
 			// still 0.
 			if (timer1 == 0 && isShooting) {
-				GameObject kaihuoinstion = (GameObject)Instantiate (kaihuoObj, transform.position, Quaternion.Euler (transform.eulerAngles));
-				kaihuoCloneObj = kaihuoinstion;
+				kaihuoCloneObj = Instantiate (kaihuoObj, transform.position, Quaternion.Euler (transform.eulerAngles));
 			} 
 		}
 		if (kaihuoCloneObj) {

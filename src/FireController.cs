@@ -23,7 +23,7 @@ public class FireController : MonoBehaviour
         G_V_C.gameObjCharacter = gameObject;
         // Flames are offset by one, so ship id 0 uses fireObj[1]. fireObj needs characterId + 2
         // entries.
-        GameObject child = Instantiate(fireObj[G_V_C.characterId + 1], transform.position, Quaternion.identity) as GameObject; //飞机尾焰
+        GameObject child = Instantiate(fireObj[G_V_C.characterId + 1], transform.position, Quaternion.identity); //飞机尾焰
         child.transform.parent = transform;
 	}
 

@@ -125,7 +125,7 @@ public class ItemGet : MonoBehaviour {
                 if (G_V_C.equiment1Lv != 0 && G_V_C.equiment1Lv <= 4)
                 {
                     G_V_C.equiment1Lv++;
-                    GameObject qishui = (GameObject)Instantiate(ziPowerUp, transform.position, Quaternion.identity);
+                    Instantiate(ziPowerUp, transform.position, Quaternion.identity);
                 }
                 else if (G_V_C.equiment1Lv == 5 && G_V_C.CharacterHp == 1) {
                     G_V_C.CharacterHp+=1;
@@ -145,7 +145,7 @@ public class ItemGet : MonoBehaviour {
                 G_V_C.gemOneceV += 1;
                 MpTotalUp(G_V_C.gemOneceV);
                 gamecontroller.GemSingleText(1);
-                GameObject qishui1 = (GameObject)Instantiate(gasUI, transform.position, Quaternion.identity);
+                Instantiate(gasUI, transform.position, Quaternion.identity);
 
                 Destroy(gameObject);
                 break;
@@ -159,7 +159,7 @@ public class ItemGet : MonoBehaviour {
                 G_V_C.gemOneceV += 5;
                 MpTotalUp(G_V_C.gemOneceV);
                 gamecontroller.GemSingleText(5);
-                GameObject qishui2 = (GameObject)Instantiate(gasUI, transform.position, Quaternion.identity);
+                Instantiate(gasUI, transform.position, Quaternion.identity);
 
                 Destroy(gameObject);
                 break;
@@ -172,7 +172,7 @@ public class ItemGet : MonoBehaviour {
                 G_V_C.gemOneceV += 20;
                 MpTotalUp(G_V_C.gemOneceV);
                 gamecontroller.GemSingleText(20);
-                GameObject qishui3 = (GameObject)Instantiate(gasUI, transform.position, Quaternion.identity);
+                Instantiate(gasUI, transform.position, Quaternion.identity);
                 Destroy(gameObject);
                 break;
             case ItemStyle.boomAdd:

@@ -169,7 +169,7 @@ public class ShootBulets : MonoBehaviour
 			bullets [bulletId].transform.localScale = new Vector3 (sizeBullets, sizeBullets, 1);
 		}
 		Instantiate (bullets [bulletId], transform.position, Quaternion.Euler (transform.eulerAngles));
-		GameObject go = Instantiate (fireDonghua [fireDonghuaId], transform.position, Quaternion.identity)as GameObject;
+		GameObject go = Instantiate (fireDonghua [fireDonghuaId], transform.position, Quaternion.identity);
 		if (G_V_C.gameObjCharacter) {
 			// Parents the muzzle effect to the character so it follows the ship.
 			go.transform.parent = G_V_C.gameObjCharacter.transform;

@@ -128,7 +128,7 @@ public class SkillController : MonoBehaviour
 		if (G_V_C.skillTime >= consumeTime) {
 			// skillsObj[0] is skill 1. If energy is below the cost nothing spawns, but the caller
 			// still resets the interval.
-			GameObject sk = Instantiate (skillsObj [G_V_C.equiment2Lv-1], transform.position, Quaternion.identity) as GameObject;
+			GameObject sk = Instantiate (skillsObj [G_V_C.equiment2Lv-1], transform.position, Quaternion.identity);
 			// These skills are parented so they move with this object.
 			if (G_V_C.equiment2Lv == 1 || G_V_C.equiment2Lv == 4 || G_V_C.equiment2Lv == 7 || G_V_C.equiment2Lv == 11 || G_V_C.equiment2Lv == 12) {
 				sk.transform.parent = this.transform;

@@ -51,7 +51,7 @@ public class XRaycastshoot : MonoBehaviour
 					hit.collider.GetComponent<UnitStateProperty> ().IsGaoliang ();
 					hit.collider.GetComponent<UnitStateProperty> ().hp -= attackTotal;
 //设置射线爆炸特效限制区间
-					GameObject bz = Instantiate (baozhaObj, new Vector3 (transform.position.x, hit.transform.position.y, 0), Quaternion.identity) as GameObject;
+					GameObject bz = Instantiate (baozhaObj, new Vector3 (transform.position.x, hit.transform.position.y, 0), Quaternion.identity);
 					bz.transform.localScale = new Vector3 (2f + G_V_C.equiment1Lv * 0.5f, 2f + G_V_C.equiment1Lv * 0.5f, 1f);
 					Destroy (bz,0.04f);
 				}

@@ -13,7 +13,7 @@ public class rounfuzhu : MonoBehaviour {
 
 	public void RoundFuzhu(bool isRoundg){
 		if (isRoundg) {
-			GameObject fuzhu = (GameObject)Instantiate (rotateFuzhu, transform.position, transform.rotation);
+			GameObject fuzhu = Instantiate (rotateFuzhu, transform.position, transform.rotation);
 			fuzhuTransform = fuzhu.transform;
 			isRound = true;
 		}

@@ -13,7 +13,7 @@ public class zhuizong : MonoBehaviour {
 		// A lerp factor of deltaTime eases toward the target and slows as it closes, so it never
 		// exactly arrives. Once the target is gone it stays where it is.
 		if (target) {
-			transform.position = Vector3.Lerp (transform.position, target.transform.position, Time.deltaTime*1f);
+			transform.position = Vector3.Lerp (transform.position, target.transform.position, Time.deltaTime);
 		}
 	}
 }
