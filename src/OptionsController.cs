@@ -32,10 +32,10 @@ public class OptionsController : MonoBehaviour {
         }
 
         // GetFloat returns 0 when the key was never saved, so 0 means "keep the current default".
-        float caozuomingduInt= PlayerPrefs.GetFloat("caozuolingmingdu");
-        if (caozuomingduInt!=0f)
+        float caozuoLingmingdu= PlayerPrefs.GetFloat("caozuolingmingdu");
+        if (caozuoLingmingdu!=0f)
         {
-            G_V_C.caozuoLingmingdu = caozuomingduInt;
+            G_V_C.caozuoLingmingdu = caozuoLingmingdu;
         }
         // The sensitivity is used as a 1-based sprite index: 1 selects caozuoSprite[0] and 2
         // selects caozuoSprite[1].
@@ -43,8 +43,8 @@ public class OptionsController : MonoBehaviour {
 
         // The stored value is inverted: 0 (also the value when the key is missing) means sound on,
         // and 1 means off.
-        int isSound = PlayerPrefs.GetInt("sounds");
-        if (isSound==0)
+        int soundsOff = PlayerPrefs.GetInt("sounds");
+        if (soundsOff==0)
         {
             G_V_C.isSound = true;
             shengyinImage.sprite = shengyinSprite[0];
