@@ -723,7 +723,6 @@ public class GameController : MonoBehaviour {
 		Vector3 pos6 = itemTextGround.transform.position;
 		Vector3 pos7 = itemBuy.transform.position;
 		Vector3 pos8 = collectUIObj.transform.position;
-		// Mark
 		PAUSE_Image.rectTransform.DOMoveY (PAUSE_Image.rectTransform.position.y + 2000f, 0.02f);
 		pauseGoon.transform.DOMoveY (pauseGoon.transform.position.y - 2000f, 0.02f);
 		pauseHome.transform.DOMoveX (pauseHome.transform.position.x - 2000f, 0.02f);
